@@ -44,7 +44,7 @@ namespace SmsService.InterfaceService
                         MaxBufferPoolSize = 20971520
                     };
             _host = new ServiceHost(typeof(ServiceSMS), baseAddress);
-            _host.AddServiceEndpoint(typeof(IServiceSMS), bindingWcf, "");
+            _host.AddServiceEndpoint(typeof(IServiceSMS), bindingWcf, "sms");
 
             var behavior = _host.Description.Behaviors.Find<ServiceThrottlingBehavior>();
             if (behavior == null)

@@ -184,6 +184,8 @@ namespace SmsService.SmsServer
                     {
                         if (bArr[0] == HeaderStarter)
                         {
+                            // A header not yet complete waits for more input, like a partial frame below.
+                            if (bArr.Count < HeaderLength) break;
 
                             //Header Check
                             byte[] header = new byte[7];

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data.Common;
 using SmsService.DeviceController;
-using SmsService.Packet;
 using SmsService.Utils;
 using SmsService.DBControl;
 namespace SmsService.SmsServer {
