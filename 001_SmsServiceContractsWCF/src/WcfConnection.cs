@@ -21,7 +21,11 @@ namespace SmsService.ContractsWCF
         {
             try
             {
-                return _channel.CreateChannel();
+                // Opened at once: under Mono an unopened net.tcp channel holds its socket without the handshake,
+                // and the service waits on it before accepting anyone else.
+                T channel = _channel.CreateChannel();
+                ((IClientChannel)channel).Open();
+                return channel;
             }
             catch (Exception)
             {

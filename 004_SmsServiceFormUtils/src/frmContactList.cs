@@ -105,7 +105,7 @@ namespace SmsService.FormUtils
 
         private void dataGridView1_DoubleClick(object sender, EventArgs e)
         {
-         
+            btInclude_Click(dataGridViewContacts, e);
         }
 
         private void btAdd_Click(object sender, EventArgs e)

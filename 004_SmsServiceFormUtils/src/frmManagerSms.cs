@@ -1383,6 +1383,7 @@ namespace SmsService.FormUtils
             {
                 _exitboxFilter.Destiny = destinyParts[1];
             }
+            _exitboxFilter.EnableNumber = true;
             // The menu item is passed as sender, so the outbox refresh keeps the filter just set.
             btUpdateSend_Click(sender, eventArgs);
 
