@@ -130,6 +130,32 @@ namespace SmsService.Tests
         }
 
         [Fact]
+        public void ImportedListIsSentCompactedOneMessagePerLine()
+        {
+            string text = "lista importada " + _tag;
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(file, new[] { "Ana;5594001", "5594002", "Bia;5594003" });
+            List<string> previewed = null;
+
+            WithManagerWindow(w =>
+            {
+                Get<FlowLayoutPanel>(w, "flowContactPanel").Controls.Add(new ucSuspenceFile(file));
+                Get<TextBox>(w, "txtMessage").Text = text;
+
+                Click(w, "btSend", preview =>
+                {
+                    previewed = Get<ListBox>(preview, "lstNumbers").Items.Cast<string>().ToList();
+                    Ok(preview);
+                }, done => done.Close());
+            });
+            System.IO.File.Delete(file);
+
+            Assert.Empty(previewed);
+            var filter = new SmsFilter { User = new SmsUser { UserName = "Admin" }, EnableContent = true, Content = text };
+            Assert.Equal(new[] { "Bia-5594003", "5594002", "Ana-5594001" }, _svc.Call(s => s.GetSendedMessages(filter, 0, 100)).Select(m => m.Destiny));
+        }
+
+        [Fact]
         public void ContactDialogListsPagesAndIncludesTheChosenContact()
         {
             _svc.Call(s =>
