@@ -1295,7 +1295,9 @@ namespace SmsService.FormUtils
                 ctxMenu.MenuItems.Add(new MenuItem("Responder", OnClickRespondMessage));
                 ctxMenu.MenuItems.Add(new MenuItem("Excluir", OnClickDeleteMessage));
                 int currentMouseOverRow = dataGridReceivedMessages.HitTest(e.X, e.Y).RowIndex;
-                ctxMenu.Show(dataGridReceivedMessages, new Point(e.X, e.Y));
+                // Shown after the click is done: under Mono the grid reads the clicked row again after this
+                // handler, and an action that reloads the grid would leave it past the last row.
+                BeginInvoke((Action)(() => ctxMenu.Show(dataGridReceivedMessages, new Point(e.X, e.Y))));
             }
         }
 
@@ -1344,7 +1346,9 @@ namespace SmsService.FormUtils
                 ctxMenu.MenuItems.Add(new MenuItem("Reenviar", OnClickResendMessage));
                 ctxMenu.MenuItems.Add(new MenuItem("Filtrar por número", OnClickFilterBy));
                 int currentMouseOverRow = dataGridSendMessage.HitTest(e.X, e.Y).RowIndex;
-                ctxMenu.Show(dataGridSendMessage, new Point(e.X, e.Y));
+                // Shown after the click is done: under Mono the grid reads the clicked row again after this
+                // handler, and an action that reloads the grid would leave it past the last row.
+                BeginInvoke((Action)(() => ctxMenu.Show(dataGridSendMessage, new Point(e.X, e.Y))));
             }
         }
 
