@@ -107,6 +107,7 @@ namespace SmsService.FormUtils
             if (!TestConnection())
             {
                 this.Close();
+                return;
             }
 
             // User mode hides the user and device tabs, so the device timer never finds its tab
@@ -149,6 +150,7 @@ namespace SmsService.FormUtils
                         if (res != DialogResult.OK)
                         {
                             this.Close();
+                            return;
                         }
 
                         // Name and password are trimmed before use. The name later scopes both
