@@ -1,7 +1,8 @@
 // Stand-in for System.Data.SqlServerCe: SQL Server Compact runs only on Windows. The members that
 // SQLCEConnection calls hand on to SQLite through Mono.Data.Sqlite; only the SQL Server Compact forms that
 // the project's SQL uses are rewritten: TOP(n), OFFSET n ROWS FETCH NEXT m ROWS ONLY, IDENTITY(1,1) and
-// @@IDENTITY.
+// @@IDENTITY. Text columns (NVARCHAR(n)) get COLLATE NOCASE, so that text compares as SQL Server Compact's
+// default collation does: case-insensitively ('admin' = 'Admin').
 using System;
 using System.Data;
 using System.Data.Common;
@@ -132,7 +133,8 @@ namespace System.Data.SqlServerCe
         /// <summary>
         /// "select top(1) a from t order by a" becomes "select a from t order by a LIMIT 1"; "... OFFSET 10 ROWS
         /// FETCH NEXT 5 ROWS ONLY" becomes "... LIMIT 5 OFFSET 10"; "INT IDENTITY(1,1) PRIMARY KEY" becomes
-        /// "INTEGER PRIMARY KEY"; @@IDENTITY becomes last_insert_rowid().
+        /// "INTEGER PRIMARY KEY"; @@IDENTITY becomes last_insert_rowid(); "NVARCHAR(100)" becomes
+        /// "NVARCHAR(100) COLLATE NOCASE".
         /// </summary>
         internal static string Rewrite(string sql)
         {
@@ -142,6 +144,7 @@ namespace System.Data.SqlServerCe
                 sql = sql.Remove(top.Index, top.Length).TrimEnd(' ', ';') + " LIMIT " + top.Groups[1].Value;
             sql = Regex.Replace(sql, @"\bOFFSET\s+(\S+)\s+ROWS\s+FETCH\s+NEXT\s+(\S+)\s+ROWS\s+ONLY", "LIMIT $2 OFFSET $1", ci);
             sql = Regex.Replace(sql, @"\b\w+\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)", "INTEGER", ci);
+            sql = Regex.Replace(sql, @"\bNVARCHAR\s*\(\s*\d+\s*\)", "$0 COLLATE NOCASE", ci);
             return Regex.Replace(sql, "@@IDENTITY", "last_insert_rowid()", ci);
         }
     }

@@ -39,6 +39,7 @@ namespace SmsService.Tests
             Assert.Equal(-1, _svc.Call(s => s.SendMessage(_user, " ", "sem número")));
             Assert.Equal(-1, _svc.Call(s => s.SendMessage(_user, "5511", "")));
             Assert.Equal(2, _svc.Call(s => s.GetSendedMessagesCount(Filter())));
+            Assert.Equal(2, _svc.Call(s => s.GetSendedMessagesCount(new SmsFilter { User = new SmsUser { UserName = _user.ToUpper() } })));
             var list = Outbox(Filter());
             Assert.Equal(new[] { "Ana-5511888", "5511999" }, list.Select(m => m.Destiny));
             Assert.All(list, m => Assert.Equal((int)Const.SendStatus.Aguardando, m.Status));
@@ -130,7 +131,9 @@ namespace SmsService.Tests
             Assert.False(_svc.Call(s => s.CreateUser(_user, "123")));
             Assert.True(_svc.Call(s => s.CreateUser(_user, "1234")));
             Assert.False(_svc.Call(s => s.CreateUser(_user, "abcd")));
+            Assert.False(_svc.Call(s => s.CreateUser(_user.ToUpper(), "abcd")));
             Assert.True(_svc.Call(s => s.ValidadeUser(_user, "1234")));
+            Assert.True(_svc.Call(s => s.ValidadeUser(_user.ToUpper(), "1234")));
             Assert.False(_svc.Call(s => s.ValidadeUser(_user, "abcd")));
 
             Assert.True(_svc.Call(s => s.AlterUserPassword(_user, "abcd")));
