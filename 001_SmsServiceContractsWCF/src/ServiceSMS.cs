@@ -16,20 +16,27 @@ namespace SmsService.ContractsWCF
     public class ServiceSMS : IServiceSMS
     {
         private ServerSms _serversms;
+        private readonly object _startLock = new object();
 
         public void TestCommunication()
         {
-            if (_serversms == null)
+            lock (_startLock)
             {
-                _serversms = new ServerSms();
+                if (_serversms == null)
+                {
+                    _serversms = new ServerSms();
+                }
             }
         }
 
         public void Start()
         {
-            if (_serversms == null)
+            lock (_startLock)
             {
-                _serversms = new ServerSms();
+                if (_serversms == null)
+                {
+                    _serversms = new ServerSms();
+                }
             }
         }
 

@@ -188,14 +188,15 @@ namespace SmsService.ContractsWCF
                     IServiceSMS StConScript = conn.GetChannel();
 
                     if (StConScript == null)
-                        return;
+                        throw new FaultException("Falha ao contactar o serviço.");
 
                     StConScript.TestCommunication();
                     StConScript.CancelMessageSend(id);
 
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    throw new FaultException(e.Message);
                 }
             }
         }
@@ -209,14 +210,15 @@ namespace SmsService.ContractsWCF
                     IServiceSMS StConScript = conn.GetChannel();
 
                     if (StConScript == null)
-                        return;
+                        throw new FaultException("Falha ao contactar o serviço.");
 
                     StConScript.TestCommunication();
                     StConScript.DeleteMessageSend(id);
 
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    throw new FaultException(e.Message);
                 }
             }
         }
@@ -230,14 +232,15 @@ namespace SmsService.ContractsWCF
                     IServiceSMS StConScript = conn.GetChannel();
 
                     if (StConScript == null)
-                        return;
+                        throw new FaultException("Falha ao contactar o serviço.");
 
                     StConScript.TestCommunication();
                     StConScript.DeleteReceivedMessage(id);
 
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    throw new FaultException(e.Message);
                 }
             }
         }

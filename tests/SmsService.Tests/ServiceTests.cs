@@ -145,22 +145,39 @@ namespace SmsService.Tests
             Assert.False(_svc.Call(s => s.ValidadeUser(_user, "abcd")));
         }
 
-        [Fact]
-        public void WebServiceForwardsSendMessage()
+        private static void Soap(string operation, string body)
         {
             string envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
-                + "<SendMessage xmlns=\"http://tempuri.org/\"><user>" + _user + "</user><number>5551000</number>"
-                + "<message>via SOAP</message></SendMessage></s:Body></s:Envelope>";
+                + "<" + operation + " xmlns=\"http://tempuri.org/\">" + body + "</" + operation + "></s:Body></s:Envelope>";
             using (var web = new WebClient())
             {
                 web.Headers["Content-Type"] = "text/xml; charset=utf-8";
-                web.Headers["SOAPAction"] = "\"http://tempuri.org/SmsZenvirenWS/SendMessage\"";
+                web.Headers["SOAPAction"] = "\"http://tempuri.org/SmsZenvirenWS/" + operation + "\"";
                 web.UploadString("http://localhost:" + ServiceFixture.PortWS + "/ws", envelope);
             }
+        }
+
+        [Fact]
+        public void WebServiceForwardsSendMessage()
+        {
+            Soap("SendMessage", "<user>" + _user + "</user><number>5551000</number><message>via SOAP</message>");
 
             var sent = Outbox(Filter()).Single();
             Assert.Equal("5551000", sent.Destiny);
             Assert.Equal("via SOAP", sent.Content);
+
+            // With the service's port set wrong, the cancel reaches nothing and says so.
+            var config = new XMLConfig("");
+            config.SetField("Port", (ServiceFixture.Port + 1).ToString());
+            try
+            {
+                Assert.Throws<WebException>(() => Soap("CancelMessageSend",
+                    "<id xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:int>" + sent.Id + "</a:int></id>"));
+            }
+            finally
+            {
+                config.SetField("Port", ServiceFixture.Port.ToString());
+            }
         }
     }
 }
