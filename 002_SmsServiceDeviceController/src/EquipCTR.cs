@@ -46,6 +46,9 @@ namespace SmsService.DeviceController
     }
     public void AttachDevice(UsbDeviceControler ctr)
     {
+      // The replaced controller is detached, so its monitor loop stops and its handle is released.
+      if (_dev != null && _dev != ctr)
+      { _dev.DettachDevice(); }
       _dev = ctr;
     }
     public void DettachDevice()
@@ -79,8 +82,8 @@ namespace SmsService.DeviceController
         if ((reBytes[4] & 0x7F) < 0x20)
         {
           Status.Signal = reBytes[4] & 0x1f;//Em escala de 0-31 linear
-          // Uses the raw byte, not the masked one: a raw 20 gives 20*2-110 = -70.
-          Status.SignaldBi = (reBytes[4] * 2) - 110;
+          // Uses the level on the 0-31 scale: 20 (or 0x94) gives 20*2-110 = -70.
+          Status.SignaldBi = (Status.Signal * 2) - 110;
           _devInfo.SignalIntesity = Status.Signal;
         }
         else

@@ -25,6 +25,7 @@ namespace SmsService.DeviceController
     private USBInterface myWinUsbInterface;
     private DateTime _lastValidate;
     private DateTime count_next;
+    private readonly object _findLock = new object();
     public UsbDeviceControler()
     {
       _token = new CancellationTokenSource();
@@ -136,12 +137,15 @@ namespace SmsService.DeviceController
           byte[] subArray = new byte[currentPackage];
           Array.ConstrainedCopy(array, control, subArray, 0, subArray.Length);
 
+          // Each chunk is written at the start address plus the bytes already written.
+          uint adtmp = (uint)(address + control);
+
           WaitLock();
           // wValue carries bit 16 of the address, because wIndex holds only its low 16 bits.
-          byte lsbAdd = (byte)((address > ushort.MaxValue) ? 1 : 0);
+          byte lsbAdd = (byte)((adtmp > ushort.MaxValue) ? 1 : 0);
           // wIndex is the low 16 bits with the bytes swapped: 0x012345 sends wValue 1 and wIndex
           // 0x4523.
-          myWinUsbDevice.ControlOut(0x40, 0x81, lsbAdd, (int)(ToBigEndian(address)), array, array.Length);
+          myWinUsbDevice.ControlOut(0x40, 0x81, lsbAdd, (int)(ToBigEndian(adtmp)), subArray, subArray.Length);
           LoadLock(DelayMS);
           control += subArray.Length;
           // After every chunk, EraseFlash(12) is sent, and it skips the 30 ms hold that other
@@ -207,9 +211,8 @@ namespace SmsService.DeviceController
           uint adtmp = (uint)(address +control );
 
           WaitLock();
-          // The high-bit flag comes from the start address, so a read that crosses 0x10000 keeps
-          // the start address's flag for every chunk.
-          byte lsbAdd = (byte)((address > ushort.MaxValue) ? 1 : 0);
+          // The high-bit flag comes from the chunk's own address, as a read may cross 0x10000.
+          byte lsbAdd = (byte)((adtmp > ushort.MaxValue) ? 1 : 0);
           myWinUsbDevice.ControlIn(0xc0, 0x8e, lsbAdd, (int)ToBigEndian(adtmp), subArray, subArray.Length);
           LoadLock(1);
           Array.ConstrainedCopy(subArray, 0, array, control, subArray.Length);
@@ -445,6 +448,7 @@ namespace SmsService.DeviceController
     }
     private bool FindMyDevice()
     {
+      lock (_findLock)
       try
       {          
         // In config mode detection is frozen, so the connected flag keeps its last value.
@@ -476,9 +480,10 @@ namespace SmsService.DeviceController
           if (lst!=null && myWinUsbDevice != null)
           {
             // Drops the handle only when no present device has the same path; the handle is
-            // cleared without being disposed.
+            // disposed before it is cleared.
             if (lst.All(t => t.DevicePath != myWinUsbDevice.Descriptor.PathName))
             {
+              myWinUsbDevice.Dispose();
               myWinUsbDevice = null;
               myWinUsbInterface = null;
               myDeviceDetected = false;
