@@ -49,9 +49,9 @@ namespace SmsService.FormUtils
 
                     int maxRowsPerPage = 500;
                     // The page box is one-based but the service offset is zero-based, so page text
-                    // "3" becomes 2 and the offset below is 1000. Empty or non-numeric text throws
-                    // here and ends in the message in the catch.
-                    int page = Convert.ToInt32(txtPage.Text) - 1;
+                    // "3" becomes 2 and the offset below is 1000; "0" is read as page 1. Empty or
+                    // non-numeric text throws here and ends in the message in the catch.
+                    int page = Math.Max(Convert.ToInt32(txtPage.Text), 1) - 1;
                     string filter = txtFilter.Text;
 
                     int rows = _sms.GetContactListCount(filter);
@@ -119,10 +119,9 @@ namespace SmsService.FormUtils
                 }
                 else
                 {
-                    // Reloads the first 500 rows for the current filter. txtPage and lblPage are
-                    // left as they were.
-                    List<SmsContact> result = _sms.GetContactList(txtFilter.Text, 0, 500);
-                    PrintResult(result);
+                    // Reloads page 1 for the current filter, with txtPage and lblPage.
+                    txtPage.Text = "1";
+                    FetchContactList();
                 }
             }
         }
@@ -346,33 +345,35 @@ namespace SmsService.FormUtils
 
                     var fileName = ofd.FileName;
 
-                    System.IO.StreamReader sr = new System.IO.StreamReader(fileName);
-                    string line;
-                    while ((line = sr.ReadLine()) != null)
+                    using (System.IO.StreamReader sr = new System.IO.StreamReader(fileName))
                     {
-                        // All single and double quotes are removed before splitting on ';'. A line
-                        // with fewer than two fields is skipped, and fields after the second are
-                        // ignored.
-                        while (line.Contains('\''))
+                        string line;
+                        while ((line = sr.ReadLine()) != null)
                         {
-                            var index = line.IndexOf('\'');
-                            line = line.Remove(index, 1);
+                            // All single and double quotes are removed before splitting on ';'. A line
+                            // with fewer than two fields is skipped, and fields after the second are
+                            // ignored.
+                            while (line.Contains('\''))
+                            {
+                                var index = line.IndexOf('\'');
+                                line = line.Remove(index, 1);
+                            }
+                            while (line.Contains('\"'))
+                            {
+                                var index = line.IndexOf('\"');
+                                line = line.Remove(index, 1);
+                            }
+                            var splited = line.Split(';');
+                            if (splited.Length >= 2)
+                            {
+                                // The insert result is not checked. Contacts inserted before an
+                                // exception stay; the catch says the import failed and shows them.
+                                _sms.InsertNewContact(splited[0], splited[1]);
+                            }
                         }
-                        while (line.Contains('\"'))
-                        {
-                            var index = line.IndexOf('\"');
-                            line = line.Remove(index, 1);
-                        }
-                        var splited = line.Split(';');
-                        if (splited.Length >= 2)
-                        {
-                            // The insert result is not checked. Contacts inserted before an
-                            // exception stay, and the empty catch shows nothing.
-                            _sms.InsertNewContact(splited[0], splited[1]);
-                        }
-                    }
 
-                    sr.Close();
+                        sr.Close();
+                    }
     
                     FetchContactList();
 
@@ -380,7 +381,8 @@ namespace SmsService.FormUtils
             }
             catch (Exception)
             {
-
+                MessageBox.Show("Falha ao importar a lista de contatos.");
+                FetchContactList();
             }
         }
 

@@ -253,7 +253,7 @@ namespace SmsService.FormUtils
                 {
                     IServiceSMS ifc = conn.GetChannel();
                     List<SmsUser> users = ifc.GetAllUsers();
-                    if (users.Any(t => t.UserName.ToLowerInvariant().Equals(user.ToLowerInvariant())))
+                    if (users.Any(t => t.UserName.ToLowerInvariant().Equals(user.Trim().ToLowerInvariant())))
                     {
                         MessageBox.Show("O nome de usuário já está em uso");
                         return;
@@ -298,7 +298,7 @@ namespace SmsService.FormUtils
 
         /// <summary>
         /// Nothing is sent, and no message is shown, when there is no recipient chip or the text is
-        /// empty. Any exception while sending is swallowed, with no message either.
+        /// empty. An exception while sending is shown in a message.
         /// </summary>
         private void btSend_Click(object sender, EventArgs e)
         {
@@ -359,6 +359,7 @@ namespace SmsService.FormUtils
             }
             catch (Exception)
             {
+                MessageBox.Show("Falha ao enfileirar a mensagem para envio.");
             }
         }
 
@@ -425,6 +426,7 @@ namespace SmsService.FormUtils
                     var strm = new StreamReader(fileName);
 
                     var text = strm.ReadToEnd();
+                    strm.Close();
                     byte[] compressed = CompDec.Zip(text);
                     contactList.Add(compressed);
                 }
@@ -823,7 +825,7 @@ namespace SmsService.FormUtils
         }
 
         /// <summary>
-        /// Walks bits 0 to 6 of the code. Bit 0 selects entry 1 of erroCelular, bit 1 entry 2, and
+        /// Walks bits 0 to 5 of the code. Bit 0 selects entry 1 of erroCelular, bit 1 entry 2, and
         /// so on. Entry 0 is never read here. For example code 5 (bits 0 and 2) lists entries 1 and
         /// 3, one per line. A code of 0 leaves the label empty.
         /// </summary>
@@ -831,7 +833,7 @@ namespace SmsService.FormUtils
         {
             int j = 0;
             lblErrorMessage.Text = "";
-            for( int i=1; i< 8; i++ )
+            for( int i=1; i< erroCelular.Length; i++ )
             {
     				if( (c & 0x0001) == 1 ) {
                         j = i;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using SmsService.Entities;
 using SmsService.SmsServer;
 using SmsService.Utils;
@@ -99,6 +101,16 @@ namespace SmsService.Tests
             var info = _svc.Call(s => s.GetDeviceInfo());
             Assert.Equal(20, info.SignalIntesity);
             Assert.Equal(5, info.ErrorCode);
+
+            // The devices tab lists one message per error bit, bits above the last message aside.
+            File.WriteAllBytes(Path.Combine(ServiceFixture.Modem, "status"), new byte[] { 0, 1, 2, 3, 20, 0x45 });
+            WindowTests.WithManagerWindow(w =>
+            {
+                var tabs = WindowTests.Get<TabControl>(w, "tabCtrl");
+                tabs.SelectedTab = WindowTests.Get<TabPage>(w, "tabDevices");
+                w.GetType().GetMethod("timerUSB_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(w, new object[] { null, null });
+                Assert.Equal("Erro: Tensão Celular\nErro: Watchdog celular\n", WindowTests.Get<Label>(w, "lblErrorMessage").Text);
+            });
 
             _svc.Call(s => s.SetConfigMode(true));
             try

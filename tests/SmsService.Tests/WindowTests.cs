@@ -27,7 +27,7 @@ namespace SmsService.Tests
             _svc = svc;
         }
 
-        private static T Get<T>(object form, string field)
+        internal static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, Private).GetValue(form);
         }
@@ -58,7 +58,7 @@ namespace SmsService.Tests
             dialog.DialogResult = DialogResult.OK;
         }
 
-        private static void WithManagerWindow(Action<frmManagerSms> steps)
+        internal static void WithManagerWindow(Action<frmManagerSms> steps)
         {
             Exception error = null;
             var thread = new Thread(() =>
