@@ -31,11 +31,11 @@ namespace SmsService.SmsServer
                 if (_tbl != null && _tbl.Count > 0)
                 {
                     string _num = _tbl[0][1];
-                    // A number stored as "prefix-number" keeps only the part after the first dash,
-                    // for example "54-1155" becomes "1155".
+                    // A number stored as "prefix-number" keeps everything after the first dash,
+                    // for example "54-1155" becomes "1155" and "Ana-11-55" becomes "11-55".
                     if (_num.Contains('-'))
                     {
-                        _num = (_num.Split('-'))[1];
+                        _num = _num.Substring(_num.IndexOf('-') + 1);
                     }
                     _num = _num.Trim();
                     SmsSendMessage _mensaje = new SmsSendMessage() { Id = Convert.ToInt32(_tbl[0][0]), Destiny = _num, Content = _tbl[0][2] };
@@ -56,7 +56,7 @@ namespace SmsService.SmsServer
                         string _num = _tbl[0][1];
                         if (_num.Contains('-'))
                         {
-                            _num = (_num.Split('-'))[1];
+                            _num = _num.Substring(_num.IndexOf('-') + 1);
                         }
                         _num = _num.Trim();
                         SmsSendMessage _mensaje = new SmsSendMessage() { Id = Convert.ToInt32(_tbl[0][0]), Destiny = _num, Content = _tbl[0][2] };
@@ -81,7 +81,7 @@ namespace SmsService.SmsServer
                     string _num = _tbl[0][1];
                     if (_num.Contains('-'))
                     {
-                        _num = (_num.Split('-'))[1];
+                        _num = _num.Substring(_num.IndexOf('-') + 1);
                     }
                     SmsMessage _mensaje = new SmsMessage() { ID = Convert.ToInt32(_tbl[0][0]), Destinies = new List<string>() { _num }, Content = _tbl[0][2] };
                     return _mensaje;
@@ -95,7 +95,7 @@ namespace SmsService.SmsServer
                         string _num = _tbl[0][1];
                         if (_num.Contains('-'))
                         {
-                            _num = (_num.Split('-'))[1];
+                            _num = _num.Substring(_num.IndexOf('-') + 1);
                         }
                         SmsMessage _mensaje = new SmsMessage() { ID = Convert.ToInt32(_tbl[0][0]), Destinies = new List<string>() { _num }, Content = _tbl[0][2] };
                         return _mensaje;

@@ -39,13 +39,13 @@ namespace SmsService.Tests
         [Fact]
         public void RetriesComeBeforeNewMessagesAndTakenOnesAreMarkedSending()
         {
-            int fresh = Queue("Ana-5511");
+            int fresh = Queue("Ana-5511-22");
             int retry = Queue("5522", 3);
 
             Assert.Equal(retry, _ctrl.GetNextMessageToSend().Id);
             var next = _ctrl.GetNextMessageToSend();
             Assert.Equal(fresh, next.Id);
-            Assert.Equal("5511", next.Destiny);
+            Assert.Equal("5511-22", next.Destiny);
             Assert.Equal("1/0", Status(fresh));
             Assert.Null(_ctrl.GetNextMessageToSend());
 
