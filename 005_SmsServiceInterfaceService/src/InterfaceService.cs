@@ -86,17 +86,21 @@ namespace SmsService.InterfaceService
             Thread.Sleep(1500);
             Task.Factory.StartNew(() =>
             {
+                ChannelFactory<IServiceSMS> factory = null;
                 try
                 {
-                    var factory = UtilWCF<IServiceSMS>.CreateServiceSMS("localhost", _portToConnect);
+                    factory = UtilWCF<IServiceSMS>.CreateServiceSMS("localhost", _portToConnect);
                     var client = factory.CreateChannel();
                     client.Start();
                     Thread.Sleep(1000);
                     factory.Close();
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    
+                    // The engine then starts with the first client's call.
+                    Logger.Debug(e.Message);
+                    if (factory != null)
+                        factory.Abort();
                 }
             });
 
@@ -222,6 +226,9 @@ namespace SmsService.InterfaceService
                 if (_host != null)
                     if (_host.State == CommunicationState.Opened)
                         _host.Close();
+                if (_wsHost != null)
+                    if (_wsHost.State == CommunicationState.Opened)
+                        _wsHost.Close();
             }
             catch (Exception)
             {
