@@ -119,9 +119,8 @@ namespace SmsService.FormUtils
                 }
                 else
                 {
-                    // Reloads page 1 for the current filter, with txtPage and lblPage.
-                    txtPage.Text = "1";
-                    FetchContactList();
+                    // Reloads page 1 for the current filter, with txtPage and lblPage, as Procurar does.
+                    btSearch_Click(sender, e);
                 }
             }
         }
