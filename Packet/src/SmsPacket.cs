@@ -25,7 +25,7 @@ namespace SmsService.SmsServer
         private const int	_position_DataLength = 2;
         private const int	_position_PacketOrder = 3;
 		private const int	_position_PacketPart = 4;
-		private const int	_position_PacketRole = 5;
+		private const int	_position_PacketTotal = 5;
         private const int	_position_HeaderCheckSum = 6;
         private const int	_position_Data = 7;
 
@@ -38,14 +38,14 @@ namespace SmsService.SmsServer
 
 			try
 			{
-				byte[] header = new byte[7];
-				header [0] = HeaderStarter;
-				header [1] = pckType;
-				header [2] = (byte)(data != null ? data.Length : 0);
-				header [3] = pckOrder;
-				header [4] = part;
-				header [5] = total;
-				header [6] = CalcCheckSum(header, false);
+				byte[] header = new byte[HeaderLength];
+				header [_position_HeaderStarter] = HeaderStarter;
+				header [_position_PacketType] = pckType;
+				header [_position_DataLength] = (byte)(data != null ? data.Length : 0);
+				header [_position_PacketOrder] = pckOrder;
+				header [_position_PacketPart] = part;
+				header [_position_PacketTotal] = total;
+				header [_position_HeaderCheckSum] = CalcCheckSum(header, false);
 
 				List<byte> packet = new List<byte>();
 
@@ -130,14 +130,14 @@ namespace SmsService.SmsServer
 					Array.ConstrainedCopy(packetDataList.ToArray(), 0, dataPart, 0, crPacketDataSize);
 					packetDataList.RemoveRange(0, crPacketDataSize);
 
-					byte[] header = new byte[7];
-					header[0] = HeaderStarter;
-					header[1] = pckType;
-					header[2] = (byte)crPacketDataSize;
-					header[3] = pckOrder;
-					header[4] = (byte)packetCount;
-					header[5] = (byte)pTotal;
-					header[6] = CalcCheckSum(header, false);
+					byte[] header = new byte[HeaderLength];
+					header[_position_HeaderStarter] = HeaderStarter;
+					header[_position_PacketType] = pckType;
+					header[_position_DataLength] = (byte)crPacketDataSize;
+					header[_position_PacketOrder] = pckOrder;
+					header[_position_PacketPart] = (byte)packetCount;
+					header[_position_PacketTotal] = (byte)pTotal;
+					header[_position_HeaderCheckSum] = CalcCheckSum(header, false);
 
 					List<byte> packet = new List<byte>();
 
@@ -188,18 +188,18 @@ namespace SmsService.SmsServer
                             if (bArr.Count < HeaderLength) break;
 
                             //Header Check
-                            byte[] header = new byte[7];
-							Array.ConstrainedCopy(bArr.ToArray(), 0, header, 0, 7);
+                            byte[] header = new byte[HeaderLength];
+							Array.ConstrainedCopy(bArr.ToArray(), 0, header, 0, HeaderLength);
 							// The stored checksum sits in the last header byte, so it is left out
 							// of the sum before comparing.
-							if (CalcCheckSum(header, true) == header[6])
+							if (CalcCheckSum(header, true) == header[_position_HeaderCheckSum])
                             {
                                 SmsDataPacket pck = new SmsDataPacket();
 
-                                byte dataLength = header[2];
+                                byte dataLength = header[_position_DataLength];
 								pck.ControlID = bArr[_position_PacketOrder];
 								pck.PacketPart = bArr[_position_PacketPart];
-								pck.PacketTotal = bArr[_position_PacketRole];
+								pck.PacketTotal = bArr[_position_PacketTotal];
 								pck.Type = (PacketType)bArr[_position_PacketType];
 
 
@@ -208,11 +208,11 @@ namespace SmsService.SmsServer
 								if ((dataLength > 0) && (bArr.Count >= (dataLength + HeaderLength + 1)))
                                 {
                                     byte[] data = new byte[dataLength];
-                                    Array.ConstrainedCopy(bArr.ToArray(), 7, data, 0, dataLength);
+                                    Array.ConstrainedCopy(bArr.ToArray(), _position_Data, data, 0, dataLength);
 
                                     // On a data checksum mismatch the part is still added, but
                                     // with empty Data.
-                                    if (CalcCheckSum(data, false) == bArr[7 + dataLength])
+                                    if (CalcCheckSum(data, false) == bArr[_position_Data + dataLength])
                                     {
                                         pck.Data = data.ToList();
 									}
@@ -225,8 +225,8 @@ namespace SmsService.SmsServer
                                     if (dataLength == 0)
                                     {
 										packetList.Add(pck);
-										bArr.RemoveRange(0, 7);
-										proc += 7;
+										bArr.RemoveRange(0, HeaderLength);
+										proc += HeaderLength;
 									}
                                     else
                                     {
