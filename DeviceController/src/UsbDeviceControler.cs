@@ -1,4 +1,5 @@
 using MadWizard.WinUSBNet;
+using SmsService.SmsServer;
 using SmsService.Utils;
 using System;
 using System.Linq;
@@ -9,7 +10,7 @@ namespace SmsService.DeviceController
 {
   public class UsbDeviceControler
   {
-    private const string WINUSB_DEMO_GUID_STRING = "{f70dc67d-82d5-4f4a-8f13-b16320e00b02}";
+    private const string DEVICE_INTERFACE_GUID = "{f70dc67d-82d5-4f4a-8f13-b16320e00b02}";
     private const int IntervalBetweenValidate = 200;
     private const int DelayMS = 10;
     private const int MaxUsbLength = 64;
@@ -24,12 +25,12 @@ namespace SmsService.DeviceController
     private USBDevice myWinUsbDevice;
     private USBInterface myWinUsbInterface;
     private DateTime _lastValidate;
-    private DateTime count_next;
+    private DateTime _nextTransferTime;
     private readonly object _findLock = new object();
     public UsbDeviceControler()
     {
       _token = new CancellationTokenSource();
-      Task.Factory.StartNew(tMonitordevice);
+      Task.Factory.StartNew(MonitorDevice);
     }
     /// <summary>
     /// Cancels the monitor loop when the object is collected, so the background task does not keep
@@ -314,13 +315,13 @@ namespace SmsService.DeviceController
       {
         // Bulk reads and writes share one timestamp, so any two bulk transfers start at least 200
         // ms apart.
-        while ((DateTime.Now - _lastPacketDate).TotalMilliseconds < 200)
+        while ((DateTime.Now - _lastPacketDate).TotalMilliseconds < SmsPacket.IntervalBetweenPackets)
         { Thread.Sleep(1); }
         _lastPacketDate = DateTime.Now;
         if (myDeviceDetected)
         {
           // 0x83 is the IN endpoint whose timeout is set to 1000 ms when the device is found.
-          return myWinUsbDevice.Pipes[0x83].Read(arr, index, count);
+          return myWinUsbDevice.Pipes[ReadPipeConstID].Read(arr, index, count);
         }
         return -1;
       }
@@ -346,12 +347,12 @@ namespace SmsService.DeviceController
     {
       try
       {
-        while ((DateTime.Now - _lastPacketDate).TotalMilliseconds < 200)
+        while ((DateTime.Now - _lastPacketDate).TotalMilliseconds < SmsPacket.IntervalBetweenPackets)
         { Thread.Sleep(1); }
         _lastPacketDate = DateTime.Now;
         if (myDeviceDetected)
         {
-          myWinUsbDevice.Pipes[0x3].Write(arr, index, count);
+          myWinUsbDevice.Pipes[WritePipeConstID].Write(arr, index, count);
           return true;
         }
         return false;
@@ -378,15 +379,15 @@ namespace SmsService.DeviceController
 
     /// <summary>
     /// Blocks until the hold time set by LoadLock has passed. With the default timeout of -1, the
-    /// early false return applies only when count_next is still more than 1 ms away.
+    /// early false return applies only when _nextTransferTime is still more than 1 ms away.
     /// </summary>
     private bool WaitLock(int timeout = -1)
     {
       lock (this)
       {
-        if (count_next == default(DateTime)) { return true; }
-        if (DateTime.Now.AddMilliseconds(timeout) < count_next) { return false; }
-        while (DateTime.Now < count_next)
+        if (_nextTransferTime == default(DateTime)) { return true; }
+        if (DateTime.Now.AddMilliseconds(timeout) < _nextTransferTime) { return false; }
+        while (DateTime.Now < _nextTransferTime)
         {
 
           Thread.Sleep(1);
@@ -404,11 +405,11 @@ namespace SmsService.DeviceController
       {
         if (load == -1)
         {
-          count_next = DateTime.Now.AddMilliseconds(10);
+          _nextTransferTime = DateTime.Now.AddMilliseconds(DelayMS);
         }
         else
         {
-          count_next = DateTime.Now.AddMilliseconds(load);
+          _nextTransferTime = DateTime.Now.AddMilliseconds(load);
         }
       }
     }
@@ -416,7 +417,7 @@ namespace SmsService.DeviceController
     /// Background loop: every 200 ms it checks that the device is present, unless config mode is
     /// on. Exceptions are swallowed so the loop keeps running.
     /// </summary>
-    private void tMonitordevice()
+    private void MonitorDevice()
     {
 
       while (!_token.IsCancellationRequested)
@@ -455,7 +456,7 @@ namespace SmsService.DeviceController
         if (_configMode) { return false; }
         if (myDeviceDetected==false)
         {
-          var lst = USBDevice.GetDevices(WINUSB_DEMO_GUID_STRING);
+          var lst = USBDevice.GetDevices(DEVICE_INTERFACE_GUID);
           if (lst == null || lst.Length < 1)
           {
             myWinUsbDevice = null;
@@ -466,17 +467,17 @@ namespace SmsService.DeviceController
           {                
             // Opens one device that carries the interface GUID; the endpoint timeouts are set
             // again on every new open.
-            myWinUsbDevice = USBDevice.GetSingleDevice(WINUSB_DEMO_GUID_STRING);
+            myWinUsbDevice = USBDevice.GetSingleDevice(DEVICE_INTERFACE_GUID);
             myWinUsbInterface = myWinUsbDevice.Interfaces[0];
-            myWinUsbDevice.ControlPipeTimeout = 200;
-            myWinUsbDevice.Pipes[0x83].Policy.PipeTransferTimeout = 1000;
-            myWinUsbDevice.Pipes[0x3].Policy.PipeTransferTimeout = 1000;
+            myWinUsbDevice.ControlPipeTimeout = TimeOutUSB;
+            myWinUsbDevice.Pipes[ReadPipeConstID].Policy.PipeTransferTimeout = TimeOutPipeUSB;
+            myWinUsbDevice.Pipes[WritePipeConstID].Policy.PipeTransferTimeout = TimeOutPipeUSB;
             myDeviceDetected = true;
           }
         }
         else
         {
-          var lst = USBDevice.GetDevices(WINUSB_DEMO_GUID_STRING);
+          var lst = USBDevice.GetDevices(DEVICE_INTERFACE_GUID);
           if (lst!=null && myWinUsbDevice != null)
           {
             // Drops the handle only when no present device has the same path; the handle is
