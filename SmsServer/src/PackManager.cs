@@ -69,7 +69,7 @@ namespace SmsService.SmsServer {
     /// received length, which is empty when zero bytes arrive.
     /// </summary>
     public byte[] ReadPacket (UsbDeviceControler dev) {
-      byte[] ret = new byte[64];
+      byte[] ret = new byte[SmsPacket.MaxPacketSize];
       int recv = dev.ReadBulk (ret);
       if ( recv != -1 ) {
         byte[] ret2 = new byte[recv];

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SmsService.Entities;
 using SmsService.DBControl.Connection;
+using SmsService.Utils;
 
 namespace SmsService.SmsServer
 {
@@ -27,7 +28,7 @@ namespace SmsService.SmsServer
             if (_conn != null && _conn.IsConnected())
             {
                 List<string[]> _tbl = _conn.ExecReader(string.Format("select top(1) idmessage, destinyNumber, messageBody from messages "
-                    + "where status = {0} AND send_tries < {1} order by idmessage asc", 3, SmsSenderCtrl.MaxSendTries));
+                    + "where status = {0} AND send_tries < {1} order by idmessage asc", (int)Const.SendStatus.AguardandoReenvio, SmsSenderCtrl.MaxSendTries));
                 if (_tbl != null && _tbl.Count > 0)
                 {
                     string _num = _tbl[0][1];
@@ -42,7 +43,7 @@ namespace SmsService.SmsServer
                     // Status 1 marks the row as in progress so the next call skips it; the select
                     // and the update are separate statements.
                     _conn.ExecQuery(string.Format("UPDATE messages SET status={1} WHERE idmessage={0}",
-                        _mensaje.Id, 1));
+                        _mensaje.Id, (int)Const.SendStatus.Enviando));
                     return _mensaje;
                 }
                 else
@@ -50,7 +51,7 @@ namespace SmsService.SmsServer
                     // New messages with status 0 are only reached when no retried message is
                     // waiting.
                     _tbl = _conn.ExecReader(string.Format("select top(1) idmessage, destinyNumber, messageBody from messages "
-                    + "where status = {0} AND send_tries < {1} order by idmessage asc", 0, SmsSenderCtrl.MaxSendTries));
+                    + "where status = {0} AND send_tries < {1} order by idmessage asc", (int)Const.SendStatus.Aguardando, SmsSenderCtrl.MaxSendTries));
                     if (_tbl != null && _tbl.Count > 0)
                     {
                         string _num = _tbl[0][1];
@@ -61,7 +62,7 @@ namespace SmsService.SmsServer
                         _num = _num.Trim();
                         SmsSendMessage _mensaje = new SmsSendMessage() { Id = Convert.ToInt32(_tbl[0][0]), Destiny = _num, Content = _tbl[0][2] };
                         _conn.ExecQuery(string.Format("UPDATE messages SET status={1} WHERE idmessage={0}",
-                            _mensaje.Id, 1));
+                            _mensaje.Id, (int)Const.SendStatus.Enviando));
                         return _mensaje;
                     }
                 }
@@ -75,7 +76,7 @@ namespace SmsService.SmsServer
             if (_conn != null && _conn.IsConnected())
             {
                 List<string[]> _tbl = _conn.ExecReader(string.Format("select top(1) idmessage, destinyNumber, messageBody from messages "
-                    + "where status = {0} AND send_tries < {1} order by idmessage asc", 3, SmsSenderCtrl.MaxSendTries));
+                    + "where status = {0} AND send_tries < {1} order by idmessage asc", (int)Const.SendStatus.AguardandoReenvio, SmsSenderCtrl.MaxSendTries));
                 if (_tbl != null && _tbl.Count > 0)
                 {
                     string _num = _tbl[0][1];
@@ -89,7 +90,7 @@ namespace SmsService.SmsServer
                 else
                 {
                     _tbl = _conn.ExecReader(string.Format("select top(1) idmessage, destinyNumber, messageBody from messages "
-                    + "where status = {0} AND send_tries < {1} order by idmessage asc", 0, SmsSenderCtrl.MaxSendTries));
+                    + "where status = {0} AND send_tries < {1} order by idmessage asc", (int)Const.SendStatus.Aguardando, SmsSenderCtrl.MaxSendTries));
                     if (_tbl != null && _tbl.Count > 0)
                     {
                         string _num = _tbl[0][1];
@@ -113,7 +114,7 @@ namespace SmsService.SmsServer
             if (_conn != null && _conn.IsConnected())
             {
                 _conn.ExecQuery(string.Format("UPDATE messages SET status={1} WHERE idmessage={0}",
-                        ID, 2));
+                        ID, (int)Const.SendStatus.Enviado));
             }
         }
 
@@ -126,13 +127,13 @@ namespace SmsService.SmsServer
             {
                 //pongo el estado para que se vuelva a procesar y le aumento el contador de envíos
                 _conn.ExecQuery(string.Format("UPDATE messages SET status={1} WHERE idmessage={0}",
-                    ID, 3));
+                    ID, (int)Const.SendStatus.AguardandoReenvio));
                 // After three failures the count reaches MaxSendTries, so the selects' send_tries
                 // filter excludes the row.
                 _conn.ExecQuery(string.Format("UPDATE messages SET send_tries=(send_tries+1) WHERE idmessage={0}", ID));
                 //si llego al maximo, no insiste mas
                 _conn.ExecQuery(string.Format("UPDATE messages SET status={0} WHERE send_tries>={1}",
-                    5, SmsSenderCtrl.MaxSendTries));
+                    (int)Const.SendStatus.Falhou, SmsSenderCtrl.MaxSendTries));
             }
         }
 
@@ -145,7 +146,7 @@ namespace SmsService.SmsServer
             if (_conn != null && _conn.IsConnected())
             {
                 _conn.ExecQuery(string.Format("UPDATE messages SET status={1} WHERE idmessage={0}",
-                        ID, 4));
+                        ID, (int)Const.SendStatus.Cancelado));
             }
         }
     }
