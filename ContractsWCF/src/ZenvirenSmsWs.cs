@@ -59,13 +59,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return -1;
                     
-                    StConScript.TestCommunication();
-                    return StConScript.SendMessageParsed(user, number, message);
+                    service.TestCommunication();
+                    return service.SendMessageParsed(user, number, message);
                 }
                 catch (Exception)
                 {
@@ -80,13 +80,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return -1;
                     
-                    StConScript.TestCommunication();
-                    return StConScript.SendMessage(user, number, message);
+                    service.TestCommunication();
+                    return service.SendMessage(user, number, message);
                 }
                 catch (Exception)
                 {
@@ -101,13 +101,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return -1;
                     
-                    StConScript.TestCommunication();
-                    return StConScript.GetSendedMessagesCount(filter);
+                    service.TestCommunication();
+                    return service.GetSendedMessagesCount(filter);
                 }
                 catch (Exception)
                 {
@@ -122,13 +122,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return null;
 
-                    StConScript.TestCommunication();
-                    return StConScript.GetSendedMessages(filter, index, count);
+                    service.TestCommunication();
+                    return service.GetSendedMessages(filter, index, count);
                 }
                 catch (Exception)
                 {
@@ -143,13 +143,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return -1;
 
-                    StConScript.TestCommunication();
-                    return StConScript.GetReceivedMessagesCount(filter);
+                    service.TestCommunication();
+                    return service.GetReceivedMessagesCount(filter);
                 }
                 catch (Exception)
                 {
@@ -164,13 +164,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         return null;
 
-                    StConScript.TestCommunication();
-                    return StConScript.GetReceivedMessages(filter, index, count);
+                    service.TestCommunication();
+                    return service.GetReceivedMessages(filter, index, count);
                 }
                 catch (Exception)
                 {
@@ -185,13 +185,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         throw new FaultException("Falha ao contactar o serviço.");
 
-                    StConScript.TestCommunication();
-                    StConScript.CancelMessageSend(id);
+                    service.TestCommunication();
+                    service.CancelMessageSend(id);
 
                 }
                 catch (Exception e)
@@ -207,13 +207,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         throw new FaultException("Falha ao contactar o serviço.");
 
-                    StConScript.TestCommunication();
-                    StConScript.DeleteMessageSend(id);
+                    service.TestCommunication();
+                    service.DeleteMessageSend(id);
 
                 }
                 catch (Exception e)
@@ -229,13 +229,13 @@ namespace SmsService.ContractsWCF
             {
                 try
                 {
-                    IServiceSMS StConScript = conn.GetChannel();
+                    IServiceSMS service = conn.GetChannel();
 
-                    if (StConScript == null)
+                    if (service == null)
                         throw new FaultException("Falha ao contactar o serviço.");
 
-                    StConScript.TestCommunication();
-                    StConScript.DeleteReceivedMessage(id);
+                    service.TestCommunication();
+                    service.DeleteReceivedMessage(id);
 
                 }
                 catch (Exception e)
