@@ -26,10 +26,10 @@ namespace SmsService.InterfaceService
         {
             var xml = new XMLConfig("");
             var port = xml.GetField("Port", "5060");
-            int valortemp;
-            if (Int32.TryParse(port, out valortemp))
+            int parsedPort;
+            if (Int32.TryParse(port, out parsedPort))
             {
-                _portToConnect = valortemp;
+                _portToConnect = parsedPort;
             }
             var baseAddress = new Uri($"net.tcp://localhost:{_portToConnect}/Service");
 
@@ -116,14 +116,14 @@ namespace SmsService.InterfaceService
         {
             var xml = new XMLConfig("");
             var port = xml.GetField("PortWS", "5062");
-            int valortemp;
-            if (!Int32.TryParse(port, out valortemp))
+            int parsedPort;
+            if (!Int32.TryParse(port, out parsedPort))
             {
                 return;
             }
-            var baseAddress = new Uri($"http://localhost:{valortemp}/ws");
+            var baseAddress = new Uri($"http://localhost:{parsedPort}/ws");
 
-            var binding1 = new BasicHttpBinding(BasicHttpSecurityMode.None)
+            var bindingWs = new BasicHttpBinding(BasicHttpSecurityMode.None)
             {
                 SendTimeout = new TimeSpan(10, 0, 0, 0),
                 ReceiveTimeout = new TimeSpan(10, 0, 0, 0),
@@ -132,44 +132,44 @@ namespace SmsService.InterfaceService
                 MaxBufferPoolSize = 20971520
             };
             _wsHost = new ServiceHost(typeof(ZenvirenSmsWs), baseAddress);
-            _wsHost.AddServiceEndpoint(typeof(IZenvirenSmsWs), binding1, "");
+            _wsHost.AddServiceEndpoint(typeof(IZenvirenSmsWs), bindingWs, "");
 
-            var behavior1 = _wsHost.Description.Behaviors.Find<ServiceThrottlingBehavior>();
-            if (behavior1 == null)
+            var throttlingBehavior = _wsHost.Description.Behaviors.Find<ServiceThrottlingBehavior>();
+            if (throttlingBehavior == null)
             {
-                behavior1 = new ServiceThrottlingBehavior
+                throttlingBehavior = new ServiceThrottlingBehavior
                 {
                     MaxConcurrentCalls = 500,
                     MaxConcurrentSessions = 500,
                     MaxConcurrentInstances = 1
                 };
-                _wsHost.Description.Behaviors.Add(behavior1);
+                _wsHost.Description.Behaviors.Add(throttlingBehavior);
             }
             else
             {
-                if (_wsHost.Description.Behaviors.Remove(behavior1))
+                if (_wsHost.Description.Behaviors.Remove(throttlingBehavior))
                 {
-                    behavior1 = new ServiceThrottlingBehavior
+                    throttlingBehavior = new ServiceThrottlingBehavior
                     {
                         MaxConcurrentCalls = 500,
                         MaxConcurrentSessions = 500,
                         MaxConcurrentInstances = 1
                     };
-                    _wsHost.Description.Behaviors.Add(behavior1);
+                    _wsHost.Description.Behaviors.Add(throttlingBehavior);
                 }
             }
-            var behavior = _wsHost.Description.Behaviors.Find<ServiceMetadataBehavior>();
-            if (behavior == null)
+            var metadataBehavior = _wsHost.Description.Behaviors.Find<ServiceMetadataBehavior>();
+            if (metadataBehavior == null)
             {
-                behavior = new ServiceMetadataBehavior {HttpGetEnabled = true};
-                _wsHost.Description.Behaviors.Add(behavior);
+                metadataBehavior = new ServiceMetadataBehavior {HttpGetEnabled = true};
+                _wsHost.Description.Behaviors.Add(metadataBehavior);
             }
             else
             {
-                if (_wsHost.Description.Behaviors.Remove(behavior))
+                if (_wsHost.Description.Behaviors.Remove(metadataBehavior))
                 {
-                    behavior = new ServiceMetadataBehavior {HttpGetEnabled = true};
-                    _wsHost.Description.Behaviors.Add(behavior);
+                    metadataBehavior = new ServiceMetadataBehavior {HttpGetEnabled = true};
+                    _wsHost.Description.Behaviors.Add(metadataBehavior);
                 }
             }
             
