@@ -27,7 +27,7 @@ namespace SmsService.FormUtils
 
         /// <summary>
         /// One image per signal level, 0 to 31. The array length sets the valid range in
-        /// ShowSiganlInfo.
+        /// ShowSignalInfo.
         /// </summary>
         Image[] sinal = new Image[]
             {
@@ -345,8 +345,7 @@ namespace SmsService.FormUtils
                         // file.
                         foreach (var item in numbersList)
                         {
-                            var text = smsMessage;
-                            ifc.SendMessageParsed(_userName, item, text);
+                            ifc.SendMessageParsed(_userName, item, smsMessage);
                         }
 
                         foreach (var item in fileList)
@@ -552,8 +551,8 @@ namespace SmsService.FormUtils
                         var row = (DataGridViewRow)t;
                         // Cell 0 holds the message Id as an int, as set by FetchOutSmsData.
                         // Reordering the columns would break this cast.
-                        int iduser = (int)row.Cells[ 0 ].Value;
-                        idList.Add(iduser);
+                        int messageId = (int)row.Cells[ 0 ].Value;
+                        idList.Add(messageId);
                     }
                 }
                 ifc.CancelMessageSend( idList );
@@ -577,8 +576,8 @@ namespace SmsService.FormUtils
                     foreach (var t in rowCollections)
                     {
                         var row = (DataGridViewRow) t;
-                        int iduser = Convert.ToInt32( (int)row.Cells[0].Value );
-                        idList.Add(iduser);
+                        int messageId = (int)row.Cells[0].Value;
+                        idList.Add(messageId);
                     }
                 }
                 ifc.CancelMessageSend(idList);
@@ -601,8 +600,8 @@ namespace SmsService.FormUtils
                     foreach (var t in rowCollections)
                     {
                         var row = (DataGridViewRow)t;
-                        int iduser = Convert.ToInt32((int)row.Cells[0].Value);
-                        idList.Add(iduser);
+                        int messageId = (int)row.Cells[0].Value;
+                        idList.Add(messageId);
                     }
                 }
                 ifc.DeleteReceivedMessage(idList);
@@ -645,7 +644,7 @@ namespace SmsService.FormUtils
         /// Only digits and control keys are accepted. Enter reloads with the page box as sender, so
         /// the filter is kept.
         /// </summary>
-        private void pageIN_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtPageIn_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar) && !char.IsNumber(e.KeyChar))
             {
@@ -659,7 +658,7 @@ namespace SmsService.FormUtils
             }
         }
 
-        private void txtpageOUT_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtPageOut_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!char.IsControl(e.KeyChar) && !char.IsNumber(e.KeyChar))
             {
@@ -682,11 +681,11 @@ namespace SmsService.FormUtils
         {
             //We can't guarantee that a perfect csv file will be used as the import argument
 
-            var svd = new OpenFileDialog();
-            svd.Filter = "Texto Estruturado|*.csv|Arquivo de Texto|*.txt|Todos os Arquivos|*.*" ;
-            if (svd.ShowDialog() == DialogResult.OK)
+            var ofd = new OpenFileDialog();
+            ofd.Filter = "Texto Estruturado|*.csv|Arquivo de Texto|*.txt|Todos os Arquivos|*.*" ;
+            if (ofd.ShowDialog() == DialogResult.OK)
             {
-                var filename = svd.FileName;
+                var filename = ofd.FileName;
                 var sreader = new StreamReader(filename);
 
                 var readText = "";
@@ -748,8 +747,7 @@ namespace SmsService.FormUtils
                     {
                         // A line without separators is taken as a bare number when it is fully
                         // numeric. An empty line also passes this test.
-                        var v = s;
-                        var isNumber = v.All(t => Char.IsNumber(t));
+                        var isNumber = s.All(t => Char.IsNumber(t));
                         if (isNumber)
                             flowContactPanel.Controls.Add(new ucSuspenseContact(s));
                     }
@@ -780,7 +778,7 @@ namespace SmsService.FormUtils
                             ZenvirenUSBDeviceInfo devinfo = ifc.GetDeviceInfo();
                             if (devinfo != null)
                             {
-                                ShowSiganlInfo(  devinfo.SignalIntesity);
+                                ShowSignalInfo(  devinfo.SignalIntesity);
                                 ShowMessageError(devinfo.ErrorCode);
                             }
                         }
@@ -789,7 +787,7 @@ namespace SmsService.FormUtils
                             pbLogo.Image = ResourceManager.DisconnectedDeviceLogo;
                             pbUSB.Image = ResourceManager.DisconnectedDevice;
                             // 255 and 0 force the "no signal" display and an empty error label.
-                            ShowSiganlInfo(  255);
+                            ShowSignalInfo(  255);
                             ShowMessageError(0);
                         }
                     }
@@ -803,7 +801,7 @@ namespace SmsService.FormUtils
         /// disconnected modem is passed as 255; 255 &amp; 0x7F is 127, so it falls to the "Sem
         /// sinal" branch.
         /// </summary>
-        private void ShowSiganlInfo( int signal )
+        private void ShowSignalInfo( int signal )
         {
             if ((signal & 0x7F) < sinal.Length)
             {
@@ -831,13 +829,11 @@ namespace SmsService.FormUtils
         /// </summary>
         private void mostrarErro( byte c )
         {
-            int j = 0;
             lblErrorMessage.Text = "";
             for( int i=1; i< erroCelular.Length; i++ )
             {
     				if( (c & 0x0001) == 1 ) {
-                        j = i;
-                        lblErrorMessage.Text += erroCelular[j] + "\n";
+                        lblErrorMessage.Text += erroCelular[i] + "\n";
                     }
                     c >>= 1;
             }
@@ -885,7 +881,7 @@ namespace SmsService.FormUtils
 
                 if (sendMessages != null)
                 {
-                    foreach (var message in sendMessages)
+                    foreach (var msg in sendMessages)
                     {
                         var t = new DataGridViewRow();
                         t.Cells.Add(new DataGridViewTextBoxCell());
@@ -896,7 +892,6 @@ namespace SmsService.FormUtils
                         t.Cells.Add(new DataGridViewTextBoxCell());
                         if (t != null)
                         {
-                            var msg = message;
                             t.Cells[0].Value = msg.Id;
                             t.Cells[1].Value = msg.Owner;
                             t.Cells[2].Value = msg.Destiny;
@@ -934,7 +929,7 @@ namespace SmsService.FormUtils
 
                 if (receiveMessages != null)
                 {
-                    foreach (var message in receiveMessages)
+                    foreach (var msg in receiveMessages)
                     {
                         var t = new DataGridViewRow();
                         t.Cells.Add(new DataGridViewTextBoxCell());
@@ -943,7 +938,6 @@ namespace SmsService.FormUtils
                         t.Cells.Add(new DataGridViewTextBoxCell());
                         if (t != null)
                         {
-                            var msg = message;
                             t.Cells[0].Value =  msg.Id;
                             t.Cells[1].Value =  msg.Source;
                             t.Cells[2].Value =  msg.ReceiveDate.ToString("dd/MM/yyyy HH:mm:ss");
@@ -1172,10 +1166,9 @@ namespace SmsService.FormUtils
                 using (WcfConnection<IServiceSMS> conn = new WcfConnection<IServiceSMS>(ServerAddress, ServerPort))
                 {
                     IServiceSMS ifc = conn.GetChannel();
-                    var row = GetSelectedRowsSend();
-                    if (row.Count > 0)
+                    var rows = GetSelectedRowsSend();
+                    if (rows.Count > 0)
                     {
-                        var rows = row;
                         var idList = new List<int>();
                         foreach (var t in rows)
                         {
@@ -1319,8 +1312,8 @@ namespace SmsService.FormUtils
             var destinyParts = destiny.Split('-');
             if (destinyParts.Length == 1)
             {
-                ucSuspenseContact conatact = new ucSuspenseContact(destinyParts[0]);
-                flowContactPanel.Controls.Add(conatact);
+                ucSuspenseContact contact = new ucSuspenseContact(destinyParts[0]);
+                flowContactPanel.Controls.Add(contact);
             }
             else if (destinyParts.Length == 2)
             {
@@ -1829,7 +1822,7 @@ namespace SmsService.FormUtils
             this.txtPageOut.Size = new Size(56, 20);
             this.txtPageOut.TabIndex = 7;
             this.txtPageOut.Text = "1";
-            this.txtPageOut.KeyPress += new KeyPressEventHandler(this.txtpageOUT_KeyPress);
+            this.txtPageOut.KeyPress += new KeyPressEventHandler(this.txtPageOut_KeyPress);
             this.txtPageOut.Leave += new EventHandler(this.txtPageOut_Leave);
             // 
             // btExcludeSendMessage
@@ -2002,7 +1995,7 @@ namespace SmsService.FormUtils
             this.txtPageIn.Size = new Size(56, 20);
             this.txtPageIn.TabIndex = 5;
             this.txtPageIn.Text = "1";
-            this.txtPageIn.KeyPress += new KeyPressEventHandler(this.pageIN_KeyPress);
+            this.txtPageIn.KeyPress += new KeyPressEventHandler(this.txtPageIn_KeyPress);
             this.txtPageIn.Leave += new EventHandler(this.txtPageIn_Leave);
             // 
             // btDeleteInMessage
