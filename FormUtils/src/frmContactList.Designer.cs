@@ -26,7 +26,7 @@ namespace SmsService.FormUtils
             this.contactnumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btAdd = new System.Windows.Forms.Button();
             this.btEdit = new System.Windows.Forms.Button();
-            this.btExlude = new System.Windows.Forms.Button();
+            this.btExclude = new System.Windows.Forms.Button();
             this.btInclude = new System.Windows.Forms.Button();
             this.btImportList = new System.Windows.Forms.Button();
             this.linkNextPage = new System.Windows.Forms.LinkLabel();
@@ -84,8 +84,8 @@ namespace SmsService.FormUtils
             this.dataGridViewContacts.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewContacts.Size = new System.Drawing.Size(418, 249);
             this.dataGridViewContacts.TabIndex = 2;
-            this.dataGridViewContacts.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
-            this.dataGridViewContacts.DoubleClick += new System.EventHandler(this.dataGridView1_DoubleClick);
+            this.dataGridViewContacts.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewContacts_CellContentClick);
+            this.dataGridViewContacts.DoubleClick += new System.EventHandler(this.dataGridViewContacts_DoubleClick);
             // 
             // checkedcontact
             // 
@@ -134,15 +134,15 @@ namespace SmsService.FormUtils
             this.btEdit.UseVisualStyleBackColor = true;
             this.btEdit.Click += new System.EventHandler(this.btEdit_Click);
             // 
-            // btExlude
+            // btExclude
             // 
-            this.btExlude.Location = new System.Drawing.Point(470, 288);
-            this.btExlude.Name = "btExlude";
-            this.btExlude.Size = new System.Drawing.Size(91, 23);
-            this.btExlude.TabIndex = 7;
-            this.btExlude.Text = "Exluir";
-            this.btExlude.UseVisualStyleBackColor = true;
-            this.btExlude.Click += new System.EventHandler(this.btExlude_Click);
+            this.btExclude.Location = new System.Drawing.Point(470, 288);
+            this.btExclude.Name = "btExclude";
+            this.btExclude.Size = new System.Drawing.Size(91, 23);
+            this.btExclude.TabIndex = 7;
+            this.btExclude.Text = "Exluir";
+            this.btExclude.UseVisualStyleBackColor = true;
+            this.btExclude.Click += new System.EventHandler(this.btExclude_Click);
             // 
             // btInclude
             // 
@@ -162,7 +162,7 @@ namespace SmsService.FormUtils
             this.btImportList.TabIndex = 4;
             this.btImportList.Text = "Importar";
             this.btImportList.UseVisualStyleBackColor = true;
-            this.btImportList.Click += new System.EventHandler(this.buttonImportList_Click);
+            this.btImportList.Click += new System.EventHandler(this.btImportList_Click);
             // 
             // linkNextPage
             // 
@@ -241,7 +241,7 @@ namespace SmsService.FormUtils
             this.Controls.Add(this.txtPage);
             this.Controls.Add(this.btImportList);
             this.Controls.Add(this.btInclude);
-            this.Controls.Add(this.btExlude);
+            this.Controls.Add(this.btExclude);
             this.Controls.Add(this.btEdit);
             this.Controls.Add(this.btAdd);
             this.Controls.Add(this.dataGridViewContacts);
@@ -267,7 +267,7 @@ namespace SmsService.FormUtils
         private System.Windows.Forms.DataGridView dataGridViewContacts;
         private System.Windows.Forms.Button btAdd;
         private System.Windows.Forms.Button btEdit;
-        private System.Windows.Forms.Button btExlude;
+        private System.Windows.Forms.Button btExclude;
         private System.Windows.Forms.Button btInclude;
         private System.Windows.Forms.Button btImportList;
         private System.Windows.Forms.LinkLabel linkNextPage;

@@ -103,7 +103,7 @@ namespace SmsService.FormUtils
             }
         }
 
-        private void dataGridView1_DoubleClick(object sender, EventArgs e)
+        private void dataGridViewContacts_DoubleClick(object sender, EventArgs e)
         {
             btInclude_Click(dataGridViewContacts, e);
         }
@@ -168,7 +168,7 @@ namespace SmsService.FormUtils
             
         }
 
-        private void btExlude_Click(object sender, EventArgs e)
+        private void btExclude_Click(object sender, EventArgs e)
         {
             if (dataGridViewContacts.SelectedRows.Count > 0)
             {
@@ -181,9 +181,8 @@ namespace SmsService.FormUtils
                     var linhasParaRemover = GetSelectedRows();
                     if (linhasParaRemover != null)
                     {
-                        foreach (var item in linhasParaRemover)
+                        foreach (var dataGridViewRow in linhasParaRemover)
                         {
-                            var dataGridViewRow = item;
 
                         string contactname = (string)dataGridViewRow.Cells[2].Value;
                         string contactnumber = (string)dataGridViewRow.Cells[3].Value;
@@ -201,7 +200,7 @@ namespace SmsService.FormUtils
             }
         }
 
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridViewContacts_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == -1 || e.RowIndex == -1)
             {
@@ -254,9 +253,8 @@ namespace SmsService.FormUtils
                 {
                     if (linhasParaIncluir.Count > 0)
                     {
-                        foreach (var item in linhasParaIncluir)
+                        foreach (var dataGridViewRow in linhasParaIncluir)
                         {
-                            var dataGridViewRow = item;
 
                             string contactname = (string)dataGridViewRow.Cells[2].Value;
                             string contactnumber = (string)dataGridViewRow.Cells[3].Value;
@@ -332,7 +330,7 @@ namespace SmsService.FormUtils
         }
 
 
-        private void buttonImportList_Click(object sender, EventArgs e)
+        private void btImportList_Click(object sender, EventArgs e)
         {
             try
             {
