@@ -1214,7 +1214,7 @@ namespace SmsService.FormUtils
         /// Every chip added to the panel is wired here, including the empty ones added by click and
         /// focus loss. File chips get only the remove event.
         /// </summary>
-        private void contactPanel_ControlAdded(object sender, ControlEventArgs e)
+        private void flowContactPanel_ControlAdded(object sender, ControlEventArgs e)
         {
             if (e.Control is ucSuspenseContact)
             {
@@ -1266,12 +1266,12 @@ namespace SmsService.FormUtils
             }
         }
 
-        private void contactPanel_Enter(object sender, EventArgs e)
+        private void flowContactPanel_Enter(object sender, EventArgs e)
         {
             
         }
 
-        private void contactPanel_Click(object sender, EventArgs e)
+        private void flowContactPanel_Click(object sender, EventArgs e)
         {
             flowContactPanel.Controls.Add(new ucSuspenseContact(""));
         }
@@ -2127,8 +2127,8 @@ namespace SmsService.FormUtils
             this.flowContactPanel.Name = "flowContactPanel";
             this.flowContactPanel.Size = new Size(574, 115);
             this.flowContactPanel.TabIndex = 0;
-            this.flowContactPanel.Click += new EventHandler(this.contactPanel_Click);
-            this.flowContactPanel.ControlAdded += new ControlEventHandler(this.contactPanel_ControlAdded);
+            this.flowContactPanel.Click += new EventHandler(this.flowContactPanel_Click);
+            this.flowContactPanel.ControlAdded += new ControlEventHandler(this.flowContactPanel_ControlAdded);
             // 
             // lblMessageCount
             // 
