@@ -10,11 +10,11 @@ namespace SmsService.ContractsWCF
 {
     public class WcfConnection<T> : IDisposable
     {
-        private ChannelFactory<T> _channel;
+        private ChannelFactory<T> _factory;
         
         public WcfConnection(string add, int port)
         {
-            _channel = UtilWCF<T>.CreateServiceSMS(add, port);            
+            _factory = UtilWCF<T>.CreateServiceSMS(add, port);            
         }
 
         public T GetChannel()
@@ -23,7 +23,7 @@ namespace SmsService.ContractsWCF
             {
                 // Opened at once: under Mono an unopened net.tcp channel holds its socket without the handshake,
                 // and the service waits on it before accepting anyone else.
-                T channel = _channel.CreateChannel();
+                T channel = _factory.CreateChannel();
                 ((IClientChannel)channel).Open();
                 return channel;
             }
@@ -35,12 +35,12 @@ namespace SmsService.ContractsWCF
 
         public void Close()
         {
-            _channel.Close();
+            _factory.Close();
         }
 
         public void Dispose()
         {
-            _channel.Close();
+            _factory.Close();
         }
     }
 }
