@@ -16,7 +16,7 @@ namespace SmsService.InterfaceService
             InitializeComponent();
         }
 
-        private void serviceProcessInstaller1_AfterInstall
+        private void serviceProcessInstaller_AfterInstall
             (object sender, InstallEventArgs e)
         {
 
@@ -49,7 +49,7 @@ namespace SmsService.InterfaceService
             this.serviceProcessInstaller.Username = null;
             this.serviceProcessInstaller.AfterInstall +=
                 new InstallEventHandler(
-                serviceProcessInstaller1_AfterInstall);
+                serviceProcessInstaller_AfterInstall);
             // ServiceInstaller
             this.installerService.Description = "SmsService Service WCF";
             this.installerService.DisplayName = "SmsService Service";
