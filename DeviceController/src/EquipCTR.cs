@@ -63,8 +63,8 @@ namespace SmsService.DeviceController
         { return false; }
         // Fifteen bytes are requested, but only the first six are decoded below.
         byte[] reBytes = new byte[15];
-        bool sucess = _dev.ReadStatus(ref reBytes);
-        if (!sucess)
+        bool success = _dev.ReadStatus(ref reBytes);
+        if (!success)
         { return false; }
 
         Status.Modo = reBytes[0];
